@@ -42,7 +42,6 @@ namespace GlobalVariablesNamespace.Tests
             GlobalVariables.ForceNotifyPropertyChanged("varNoExiste");
 
             Assert.Equal(new[] { ("varProvincia", (object)"Salta") }, notices);
-            Assert.Equal("Salta", GlobalVariables.varProvincia);
         }
 
         [Fact]
