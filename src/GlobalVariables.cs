@@ -108,9 +108,14 @@ namespace GlobalVariablesNamespace
 
         internal static void SubscribeToPropertyChanged(Action<string, object> callback)
         {
-            // Each call adds a new anonymous wrapper that is never kept, so the subscription
-            // cannot be removed, and subscribing twice delivers each notice twice.
-            PropertyChanged += delegate(string name, object value) { callback(name, value); };
+            // The wrapper equals any other made from the same callback, so
+            // UnsubscribeFromPropertyChanged can remove it; subscribing twice delivers each notice twice.
+            PropertyChanged += new PropertyChangedHandler(callback);
+        }
+
+        internal static void UnsubscribeFromPropertyChanged(Action<string, object> callback)
+        {
+            PropertyChanged -= new PropertyChangedHandler(callback);
         }
 
         internal static void ForceNotifyPropertyChanged(string propertyName)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GlobalVariablesNamespace.Tests
 {
-    // One class for all tests: GlobalVariables is static and a subscription can never be removed,
+    // One class for all tests: GlobalVariables is static and the tests never remove a subscription,
     // so the tests must run one after another, and each asserts only what its own callback recorded.
     public class GlobalVariablesTests
     {
