@@ -84,24 +84,24 @@ namespace GlobalVariablesNamespace
         /// Otherwise Equals decides, so a DataTable only counts as changed when a different
         /// instance is set.
         /// </summary>
-        internal static bool SetIfChanged<T>(T value, ref T newValue)
+        internal static bool SetIfChanged<T>(T value, ref T storedValue)
         {
-            if (value == null && newValue == null)
+            if (value == null && storedValue == null)
             {
                 return false;
             }
 
-            if (value == null && newValue != null)
+            if (value == null && storedValue != null)
             {
-                newValue = default(T);
+                storedValue = default(T);
                 return true;
             }
 
             // Reached only with a non-null value, so Equals cannot throw here even when the field
             // is still null.
-            if (!value.Equals(newValue))
+            if (!value.Equals(storedValue))
             {
-                newValue = value;
+                storedValue = value;
                 return true;
             }            return false;
         }
